@@ -22,7 +22,6 @@ Input.mouseButtons[0] = true;
 Input.mousePosition = new Vector3 (100, 500, 0);
 Play (1.2f);
 Input.mouseButtons[0] = false;
-System.Console.WriteLine ("Re-centred: rig yaw " + s.GvrMain.transform.eulerAngles.y);
 
 s.God.Death = 40;
 Play (43);
