@@ -51,7 +51,7 @@ namespace UnityEngine {
 
 		static void Trigger(Collider col, GameObject zone, string message) {
 			if (zone.active && zone.GetComponent<Collider>().enabled) {
-				foreach (MonoBehaviour b in Scripts(new List<GameObject> { zone })) {
+				foreach (MonoBehaviour b in zone.components.OfType<MonoBehaviour>()) {
 					Send(b, message, col);
 				}
 			}
