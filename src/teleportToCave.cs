@@ -89,8 +89,7 @@ public class teleportToCave : MonoBehaviour {
 				}	
 			}
 		}
-		// This sits outside the tag check, so it runs for any collider entering.
-		if(KeepHidden){
+		if(KeepHidden && col.tag == "GameController"){
 			FloorPannel.active = false;
 			Recticle.active= false;
 		}
