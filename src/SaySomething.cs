@@ -22,7 +22,7 @@ public class SaySomething : MonoBehaviour {
 			if (Block) {
 				God.GetComponent<MyGUI>().myString = ("I need to find " + needed + ": " +  God.GetComponent<GodScript> ().Score + "/ " + God.GetComponent<GodScript>().ScoreToPass[ScoreToPassIndex]);
 				} else {
-				God.GetComponent<MyGUI>().myString = string.Concat(new string[]{needed});
+				God.GetComponent<MyGUI>().myString = needed;
 
 				if(SayOnlyOnce){
 					GetComponent<Collider>().enabled = false;
