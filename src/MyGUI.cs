@@ -16,7 +16,7 @@ public class MyGUI : MonoBehaviour {
 	void Start () {
 		myText = GameObject.Find ("Text").GetComponent<Text> ();	
 		myText.color = Color.clear;
-		TextBackground.GetComponent<Renderer>().material.color = new Vector4(0,0,0,0);
+		TextBackground.GetComponent<Renderer>().material.color = Color.clear;
 		// Each 0.05 s tick moves fadeTime*Time.deltaTime of the way to the target. For example,
 		// fadeTime 2 at deltaTime 0.02 moves 4%.
 		InvokeRepeating("FadeText", 0.05f, 0.05f);
