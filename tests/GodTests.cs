@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 7 and 13, in the example's scene; Tick plays the one second between GodScript's ticks.
+// GodScript, MyGUI and ShowEndSlideShow, in the example's scene; Tick plays the one second between GodScript's ticks.
 [Collection ("Scene")]
 public class GodTests {
 

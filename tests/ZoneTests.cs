@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 to 12, 14 and 15 of the zones, in the example's scene; a ball is a collider that is not
+// The zones and the train, in the example's scene; a ball is a collider that is not
 // the player's.
 [Collection ("Scene")]
 public class ZoneTests {
