@@ -88,10 +88,10 @@ public class teleportToCave : MonoBehaviour {
 					CaveForest.active = false;
 				}	
 			}
-		}
-		if(KeepHidden && col.tag == "GameController"){
-			FloorPannel.active = false;
-			Recticle.active= false;
+			if(KeepHidden){
+				FloorPannel.active = false;
+				Recticle.active= false;
+			}
 		}
 	}
 }
