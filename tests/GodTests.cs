@@ -3,7 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// GodScript, MyGUI and ShowEndSlideShow, in the example's scene; Tick plays the one second between GodScript's ticks.
+// GodScript, MyGUI and ShowEndSlideShow, in the example's scene; Tick plays the one second
+// between GodScript's ticks.
 [Collection ("Scene")]
 public class GodTests {
 

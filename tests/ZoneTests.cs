@@ -1,8 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The zones and the train, in the example's scene; a ball is a collider that is not
-// the player's.
+// The zones and the train, in the example's scene; a ball is a collider that is not the player's.
 [Collection ("Scene")]
 public class ZoneTests {
 
